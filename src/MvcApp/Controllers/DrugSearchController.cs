@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.ServiceModel;
 using System.Web;
 using System.Web.Mvc;
@@ -35,14 +36,15 @@ namespace MvcApp.Controllers
     {
         /// <summary>
         /// Timeouts are effectively unbounded, so a hung service keeps the request waiting instead
-        /// of failing.
+        /// of failing. SendTimeout is the largest that Mono's client takes (about 24.8 days), since
+        /// it refuses every call with TimeSpan.MaxValue.
         /// </summary>
         private BasicHttpBinding getBinding()
         {
             BasicHttpBinding serBinding = new BasicHttpBinding();
             serBinding.OpenTimeout = TimeSpan.MaxValue;
             serBinding.CloseTimeout = TimeSpan.MaxValue;
-            serBinding.SendTimeout = TimeSpan.MaxValue;
+            serBinding.SendTimeout = TimeSpan.FromMilliseconds(Int32.MaxValue);
             serBinding.ReceiveTimeout = TimeSpan.MaxValue;
             // Reader quotas are lifted to the maximum, so the message size limits below are the
             // effective bound.
@@ -58,13 +60,14 @@ namespace MvcApp.Controllers
         }
 
         /// <summary>
-        /// A new client is created per call; it is never closed or disposed here.
+        /// A new client is created per call; it is never closed or disposed here. The address is
+        /// the DrugDbAddress setting of Web.config, or the test server's when it is absent.
         /// </summary>
         private MyServiceClient getClient()
         {
             BasicHttpBinding serBinding = getBinding();
 
-            EndpointAddress serEndpoint = new EndpointAddress("http://test.m.drugdb.example:33222");
+            EndpointAddress serEndpoint = new EndpointAddress(ConfigurationManager.AppSettings["DrugDbAddress"] ?? "http://test.m.drugdb.example:33222");
             return new MyServiceClient(serBinding, serEndpoint);
         }
 

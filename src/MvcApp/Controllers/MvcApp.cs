@@ -9,11 +9,11 @@ namespace MvcApp.Controllers
     {
         /// <summary>
         /// The src catch-all value is bound from the Default route but ignored; every path gets the
-        /// same page.
+        /// same page, the index.html of the site root.
         /// </summary>
         public ActionResult Index(string src)
         {
-            return this.File("/index.html", "text/html");
+            return this.File(Server.MapPath("~/index.html"), "text/html");
         }
     }
 }

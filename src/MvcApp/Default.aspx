@@ -1,0 +1,1 @@
+<%@ Page Inherits="MvcApp._Default" Language="C#" %>
