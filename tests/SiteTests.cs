@@ -16,7 +16,7 @@ namespace Tests
     /// </summary>
     public class SiteTests
     {
-        public static String Get(String path)
+        static String Get(String path)
         {
             using (WebClient client = new WebClient())
             {
@@ -25,7 +25,7 @@ namespace Tests
             }
         }
 
-        public static List<String> Values(String xml, String name)
+        static List<String> Values(String xml, String name)
         {
             return XDocument.Parse(xml).Descendants(name).Select(e => e.Value).ToList();
         }

@@ -47,7 +47,7 @@ namespace DrugDb
 
         static bool contains(String name, String txt)
         {
-            return name.IndexOf(txt ?? "", StringComparison.OrdinalIgnoreCase) >= 0;
+            return name.IndexOf(txt, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         public string getVersion(string key) { return data.Version; }
