@@ -60,7 +60,7 @@ namespace MvcApp.Controllers
         }
 
         /// <summary>
-        /// A new client is created per call; it is never closed or disposed here. The address is
+        /// A new client is created per call, and the caller disposes it. The address is
         /// the DrugDbAddress setting of Web.config, or the test server's when it is absent.
         /// </summary>
         private MyServiceClient getClient()
@@ -76,13 +76,14 @@ namespace MvcApp.Controllers
         /// </summary>
         public ContentResult Search(string pattern)
         {
-            MyServiceClient client = getClient();
-            String key = "exampleKey";
+            using (MyServiceClient client = getClient())
+            {
+                String key = "exampleKey";
 
-            List<DrugListElem> drugs = client.getDrugListByName(key, pattern);
+                List<DrugListElem> drugs = client.getDrugListByName(key, pattern);
 
-            return Content(Utils.SerializeObject<List<DrugListElem>>(drugs), "text/xml");
-            
+                return Content(Utils.SerializeObject<List<DrugListElem>>(drugs), "text/xml");
+            }
         }
 
 
@@ -91,27 +92,31 @@ namespace MvcApp.Controllers
         /// </summary>
         public ContentResult DrugDescr(int id)
         {
-            MyServiceClient client = getClient();
-            String key = "exampleKey";
+            using (MyServiceClient client = getClient())
+            {
+                String key = "exampleKey";
 
-            // With the route default of 0, a request without an id still queries package 0.
-            List<int> ids = new List<int>();
-            ids.Add(id);
-            List<DrugDescr> drugs = client.getDrugDescrsByPackageIds(key, ids);
+                // With the route default of 0, a request without an id still queries package 0.
+                List<int> ids = new List<int>();
+                ids.Add(id);
+                List<DrugDescr> drugs = client.getDrugDescrsByPackageIds(key, ids);
 
-            return Content(Utils.SerializeObject<List<DrugDescr>>(drugs), "text/xml");
+                return Content(Utils.SerializeObject<List<DrugDescr>>(drugs), "text/xml");
+            }
         }
 
         public ContentResult DrugSubst(int id)
         {
-            MyServiceClient client = getClient();
-            String key = "exampleKey";
+            using (MyServiceClient client = getClient())
+            {
+                String key = "exampleKey";
 
-            List<int> ids = new List<int>();
-            ids.Add(id);
-            List<PackageSubst> substs = client.getSubstByPackageIds(key, ids);
+                List<int> ids = new List<int>();
+                ids.Add(id);
+                List<PackageSubst> substs = client.getSubstByPackageIds(key, ids);
 
-            return Content(Utils.SerializeObject<List<PackageSubst>>(substs), "text/xml");
+                return Content(Utils.SerializeObject<List<PackageSubst>>(substs), "text/xml");
+            }
         }
 
    }
