@@ -55,21 +55,21 @@ namespace MvcApp
                "Search",                                              // Route name
                "Search/{pattern}",                           // URL with parameters
                new { controller = "DrugSearch", action = "Search", id = "" },
-                new string[] { "WebApp.Controllers" }
+                new string[] { "MvcApp.Controllers" }
             );
 
             routes.MapRoute(
                "DrugDescr",                                              // Route name
                "DrugDescr/{id}",                           // URL with parameters
                new { controller = "DrugSearch", action = "DrugDescr", id = 0 },
-                new string[] { "WebApp.Controllers" }
+                new string[] { "MvcApp.Controllers" }
             );
 
             routes.MapRoute(
                "DrugSubst",                                              // Route name
                "DrugSubst/{id}",                           // URL with parameters
                new { controller = "DrugSearch", action = "DrugSubst", id = 0 },
-                new string[] { "WebApp.Controllers" }
+                new string[] { "MvcApp.Controllers" }
             );
 
             // Matches any path at all; anything registered after this route is never reached.
@@ -77,7 +77,7 @@ namespace MvcApp
                "Default",                                              // Route name
                "{*src}",                           // URL with parameters
                new { controller = "Home", action = "Index" }, // Parameter defaults
-                new string[] { "WebApp.Controllers" }
+                new string[] { "MvcApp.Controllers" }
             );
 
 
