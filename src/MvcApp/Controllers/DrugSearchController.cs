@@ -19,7 +19,7 @@ namespace MvcApp.Controllers
         public static String SerializeObject<T>(this T toSerialize)
         {
             // Throws if toSerialize is null, because GetType is called on it.
-            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(toSerialize.GetType());
+            XmlSerializer xmlSerializer = new XmlSerializer(toSerialize.GetType());
             using (StringWriter textWriter = new StringWriter())
             {
                 xmlSerializer.Serialize(textWriter, toSerialize);
