@@ -431,8 +431,8 @@ namespace Service
     }
 
     /// <summary>
-    /// Substance entry for a package; the Search, DrugDescr and DrugSubst actions send these lists
-    /// straight to the browser.
+    /// Substance entry for a package; the DrugSubst action sends these lists straight to the
+    /// browser.
     /// </summary>
     [Serializable]
     [DataContract]
